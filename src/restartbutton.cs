@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class restartbutton : MonoBehaviour
+{
+ private Component comp;
+    public void Update()
+    {
+        for (var i= 0; i<Input.touchCount; i++)
+        if (Input.GetTouch(i).phase == TouchPhase.Began) {
+        if (Input.GetTouch(i).phase == TouchPhase.Began) {
+            if (guiTexture.HitTest(Input.GetTouch(i).position))
+            {
+                // Reloads the current scene by index directly, without the loading scene.
+                AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel);
+            }
+        }
+        }
+    }
+    public void OnClick()
+    {
+        AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel);
+
+    }
+}
