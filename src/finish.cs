@@ -67,7 +67,8 @@ public class finish : MonoBehaviour
     }
     public void DoChooseLevels()
     {
-        
+        world.newlevel = "selectlevel";
+        Application.LoadLevel("loading");
     }
     public void DoReplay()
     {
