@@ -9,11 +9,6 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        if (args.Length == 0)
-        {
-            Console.WriteLine("usage: SCENE [EVENT...]");
-            return;
-        }
         Run(args);
     }
 
@@ -35,24 +30,25 @@ public static class Program
     {
         Console.WriteLine("event: " + e);
         string[] words = e.Split(' ');
+        GameObject target = GameObject.Find(words[1]);
         int frames = 1;
         switch (words[0])
         {
             case "hit":
-                GameObject.Find(words[1]).SendMessage("OnTriggerEnter", GameObject.Find(words[2]).GetComponent<Collider>());
+                target.SendMessage("OnTriggerEnter", GameObject.Find(words[2]).GetComponent<Collider>());
                 break;
             case "click":
-                GameObject.Find(words[1]).SendMessage("OnClick");
+                target.SendMessage("OnClick");
                 break;
             case "tap":
-                Rect inset = GameObject.Find(words[1]).GetComponent<GUITexture>().pixelInset;
+                Rect inset = target.GetComponent<GUITexture>().pixelInset;
                 Input.touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2 { x = inset.x + 1, y = inset.y + 1 } });
                 break;
             case "call":
-                GameObject.Find(words[1]).SendMessage(words[2]);
+                target.SendMessage(words[2]);
                 break;
             case "sound":
-                GameObject.Find(words[1]).SendMessage("playsound", new AudioClip { name = words[2] });
+                target.SendMessage("playsound", new AudioClip { name = words[2] });
                 break;
             case "wait":
                 frames = (int)Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) * 10);
@@ -66,7 +62,7 @@ public static class Program
         }
     }
 
-    /// <summary>Fills a scene with the objects that its scripts look for. Effect prefabs stand in the scene too.</summary>
+    /// <summary>Fills a scene with the objects its scripts look for; effect prefabs stand in it too.</summary>
     static void Build(string scene)
     {
         if (scene == "loading")

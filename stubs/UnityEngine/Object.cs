@@ -24,8 +24,6 @@ public class Object
     {
         Engine.scene.Remove(obj as GameObject);
     }
-
-    public override string ToString() => name + " (" + GetType().FullName + ")";
 }
 
 public class GameObject : Object
