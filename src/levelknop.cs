@@ -21,7 +21,6 @@ public class levelknop : MonoBehaviour
     {
         for (var i= 0; i<Input.touchCount; i++)
         if (Input.GetTouch(i).phase == TouchPhase.Began) {
-        if (Input.GetTouch(i).phase == TouchPhase.Began) {
             if (guiTexture.HitTest(Input.GetTouch(i).position))
             {
                 // Only unlocked levels load. The choice goes through the "loading" scene, which
@@ -34,7 +33,6 @@ public class levelknop : MonoBehaviour
                     Application.LoadLevel("loading");
                 }
             }
-        }
         }
     }
     public void OnClick()

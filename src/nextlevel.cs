@@ -7,7 +7,6 @@ public class nextlevel : MonoBehaviour
     {
         for (var i= 0; i<Input.touchCount; i++)
         if (Input.GetTouch(i).phase == TouchPhase.Began) {
-        if (Input.GetTouch(i).phase == TouchPhase.Began) {
             if (guiTexture.HitTest(Input.GetTouch(i).position))
             {
                 // The next name comes from curlevel plus one, so finishing level 3 loads "level4"
@@ -16,7 +15,6 @@ public class nextlevel : MonoBehaviour
                 world.newlevel = "level" + world.curlevel;
                 Application.LoadLevel("loading");
             }
-        }
         }
     }
     public void OnClick()

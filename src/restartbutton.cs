@@ -7,13 +7,11 @@ public class restartbutton : MonoBehaviour
     {
         for (var i= 0; i<Input.touchCount; i++)
         if (Input.GetTouch(i).phase == TouchPhase.Began) {
-        if (Input.GetTouch(i).phase == TouchPhase.Began) {
             if (guiTexture.HitTest(Input.GetTouch(i).position))
             {
                 // Reloads the current scene by index directly, without the loading scene.
                 AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel);
             }
-        }
         }
     }
     public void OnClick()

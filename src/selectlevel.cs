@@ -7,7 +7,6 @@ public class selectlevel : MonoBehaviour
     {
         for (var i= 0; i<Input.touchCount; i++)
         if (Input.GetTouch(i).phase == TouchPhase.Began) {
-        if (Input.GetTouch(i).phase == TouchPhase.Began) {
             if (guiTexture.HitTest(Input.GetTouch(i).position))
             {
                 // Opens level selection through the loading scene, which loads whatever
@@ -15,7 +14,6 @@ public class selectlevel : MonoBehaviour
                 world.newlevel = "selectlevel";
                 Application.LoadLevel("loading");
             }
-        }
         }
     }
     public void OnClick()
