@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class restartbutton : MonoBehaviour
 {
- private Component comp;
     public void Update()
     {
         for (var i= 0; i<Input.touchCount; i++)
