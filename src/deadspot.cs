@@ -40,7 +40,7 @@ public class deadspot : MonoBehaviour
             Time.timeScale = 0.5f;
             yield return new WaitForSeconds(1.5f);
             Time.timeScale = 1;
-            AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel);
+            Application.LoadLevelAsync(Application.loadedLevel);
         }
     }
 }

@@ -9,13 +9,13 @@ public class restartbutton : MonoBehaviour
             if (guiTexture.HitTest(Input.GetTouch(i).position))
             {
                 // Reloads the current scene by index directly, without the loading scene.
-                AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel);
+                Application.LoadLevelAsync(Application.loadedLevel);
             }
         }
     }
     public void OnClick()
     {
-        AsyncOperation async = Application.LoadLevelAsync(Application.loadedLevel);
+        Application.LoadLevelAsync(Application.loadedLevel);
 
     }
 }
