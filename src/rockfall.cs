@@ -11,8 +11,8 @@ public class rockfall: MonoBehaviour
     public void OnTriggerEnter ( Collider other )
     {
         if ( other.gameObject.name == "deadhit") {
-            print("hitted rr " + effectd.gameObject.transform.position.x );
-            effectd.gameObject.animation.Play();         
+            print("hitted rr " + effectd.transform.position.x );
+            effectd.animation.Play();         
         }
            
     }

@@ -47,7 +47,6 @@ public class GameObject : Object
         }
     }
 
-    public GameObject gameObject => this;
     public Rigidbody rigidbody => GetComponent<Rigidbody>();
     public Animation animation => GetComponent<Animation>();
     public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
