@@ -28,9 +28,9 @@ public class deadspot : MonoBehaviour
         // reload happen.
         if (other.gameObject.tag == "terrain" && dead == false && !world.finished)
         {
-            GameObject monstertrr = GameObject.Find("Monster Truck");
+            GameObject monsterTruck = GameObject.Find("Monster Truck");
             // Clearing every constraint lets the truck tumble freely after the crash.
-            monstertrr.rigidbody.constraints = RigidbodyConstraints.None;
+            monsterTruck.rigidbody.constraints = RigidbodyConstraints.None;
             Debug.Log("dead" + CFXM_SmokeExplosionAlt);
             Instantiate(CFXM_SmokeExplosionAlt, transform.position, Quaternion.identity);
             AudioSource.PlayClipAtPoint(expSound, Camera.main.transform.position);

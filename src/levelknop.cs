@@ -14,8 +14,8 @@ public class levelknop : MonoBehaviour
         {
             return;
         }
-        GameObject personPrefab = (GameObject)Resources.Load("lock");
-        Instantiate (personPrefab, new Vector3 ((float)(transform.position.x-0.01f+ lockex), transform.position.y-0.14f, transform.position.z), Quaternion.identity);
+        GameObject lockPrefab = (GameObject)Resources.Load("lock");
+        Instantiate (lockPrefab, new Vector3 ((float)(transform.position.x-0.01f+ lockex), transform.position.y-0.14f, transform.position.z), Quaternion.identity);
     }
     public void Update()
     {
